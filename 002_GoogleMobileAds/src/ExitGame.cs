@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.Events;
+using UnityEngine.UI;
+public class ExitGame:MonoBehaviour
+{
+	void Start()
+		{
+
+
+
+
+		}
+	void FixedUpdate ()
+		{
+
+		// Escape, which is also the Android back button, returns to the MenuTA scene.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
+			Application.LoadLevel ("MenuTA");
+		}
+    
+	
+	}
+}

@@ -1,0 +1,16 @@
+using GoogleMobileAds.Common;
+
+namespace GoogleMobileAds.Api {
+  /// <summary>
+  /// Explicit values fix each position's number regardless of declaration order.
+  /// </summary>
+  public enum AdPosition {
+    Top = 0,
+    Bottom = 1,
+    TopLeft = 2,
+    TopRight = 3,
+    BottomLeft = 4,
+    BottomRight = 5,
+    Center = 6,
+  }
+}

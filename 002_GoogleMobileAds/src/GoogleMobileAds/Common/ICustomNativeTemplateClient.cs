@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace GoogleMobileAds.Common {
+  /// <summary>
+  /// Reads a loaded template ad's assets by key and reports clicks and impressions.
+  /// </summary>
+  internal interface ICustomNativeTemplateClient {
+    string GetTemplateId();
+
+    byte[] GetImageByteArray(string key);
+
+    List<string> GetAvailableAssetNames();
+
+    string GetText(string key);
+
+    void PerformClick(string assetName);
+
+    void RecordImpression();
+  }
+}
