@@ -24,5 +24,13 @@ public abstract class SceneTest
         return toucher;
     }
 
+    /// <summary>A prefab tagged and named by tag, in an array as the scripts keep their prefabs.</summary>
+    protected static GameObject[] Spawns(string tag)
+    {
+        GameObject prefab = Level.Prefab(tag);
+        prefab.tag = tag;
+        return new[] { prefab };
+    }
+
     protected static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
 }
