@@ -222,8 +222,9 @@ public class DestructionTests : SceneTest
         Touch("Bomb");
         PlayerLoop.Step();
         Assert.Equal(1, Count("Person"));
+        PlayerLoop.Step(898);
         Touch("Nuke", 0.2f);
-        PlayerLoop.Step(899);
+        PlayerLoop.Step();
         Assert.Equal(1, Count("Person"));
         PlayerLoop.Step();
         Touch("Nuke", 0.3f);
