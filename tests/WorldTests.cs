@@ -224,7 +224,7 @@ public class WorldTests : SceneTest
     }
 
     [Fact]
-    public void A_fade_runs_over_FadeTime_from_the_first_sea_contact()
+    public void A_fade_runs_over_FadeTime_from_the_first_sea_contact_only()
     {
         GameObject fading = Touch("Fading");
         fading.AddComponent<Renderer>().material = new Material();
@@ -233,6 +233,7 @@ public class WorldTests : SceneTest
         Box(Make("Sea", tag: "SeaSurface"), true);
         PlayerLoop.Step(26);
         Assert.InRange(fading.GetComponent<Renderer>().material.color.a, 0.45f, 0.55f);
+        Box(Make("Sea", 0.2f, tag: "SeaSurface"), true);
         PlayerLoop.Step(30);
         Assert.InRange(fading.GetComponent<Renderer>().material.color.a, 0, 0.03f);
     }
