@@ -158,7 +158,7 @@ public class LevelTests : SceneTest
         Clock("L1");
         PlayerLoop.Step();
         Countdown.Damagescore = 1001;
-        PlayerLoop.Step();
+        PlayerLoop.Step(3);
         Assert.Equal("EF5", Label(hud["DesplayTextBIG"]));
         Assert.All(new[] { "F2", "F3", "F4" }, stage => Assert.True(hud[stage].GetComponent<Fanrotate>().enabled));
     }
