@@ -40,10 +40,10 @@ public static class Level
     public static Dictionary<string, GameObject> Hud()
     {
         var hud = new Dictionary<string, GameObject>();
-        foreach (string name in ("GOALholder TickAnimation1 TickAnimation2 TickAnimation3 TickAnimation4 TickAnimation5 TickAnimation6 "
-            + "TickAnimation7 TickAnimation8 FuelText HouseText BarnText Windtext solarText powerText CarText siloText CountdownText "
-            + "Small_Vortex ParticalsGroundmarksF4 Timer SCORE F2 F3 F4 F5 DesplayTextBIG DesplayTextSMALL").Split(' '))
-            (hud[name] = Make(name.Replace('_', ' '))).AddComponent<Text>();
+        foreach (string name in ("GOALholder,TickAnimation1,TickAnimation2,TickAnimation3,TickAnimation4,TickAnimation5,TickAnimation6,"
+            + "TickAnimation7,TickAnimation8,FuelText,HouseText,BarnText,Windtext,solarText,powerText,CarText,siloText,CountdownText,"
+            + "Small Vortex,ParticalsGroundmarksF4,Timer,SCORE,F2,F3,F4,F5,DesplayTextBIG,DesplayTextSMALL").Split(','))
+            (hud[name] = Make(name)).AddComponent<Text>();
         hud["SCORE"].AddComponent<Animator>();
         foreach (string stage in new[] { "F2", "F3", "F4", "F5" })
             hud[stage].AddComponent<Fanrotate>().enabled = false;

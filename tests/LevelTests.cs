@@ -28,7 +28,7 @@ public class LevelTests : SceneTest
         clock.SetTIMEtogo = 31;
         clock.HouseEnterCopy = " houses";
         PlayerLoop.Step();
-        Assert.False(hud["TickAnimation1"].activeSelf || hud["F3"].activeSelf || hud["Small_Vortex"].activeSelf || hud["ParticalsGroundmarksF4"].activeSelf);
+        Assert.False(hud["TickAnimation1"].activeSelf || hud["F3"].activeSelf || hud["Small Vortex"].activeSelf || hud["ParticalsGroundmarksF4"].activeSelf);
         Assert.Equal("31", Label(hud["Timer"]));
         Countdown.Damagescore = 3;
         Countdown.House = 2;
@@ -135,10 +135,10 @@ public class LevelTests : SceneTest
         PlayerLoop.Step();
         Assert.Equal("EF3", Label(hud["DesplayTextBIG"]));
         Assert.True(hud["F2"].GetComponent<Fanrotate>().enabled && hud["F3"].activeSelf);
-        Assert.False(hud["F4"].activeSelf || hud["Small_Vortex"].activeSelf);
+        Assert.False(hud["F4"].activeSelf || hud["Small Vortex"].activeSelf);
         Countdown.Damagescore = 401;
         PlayerLoop.Step();
-        Assert.True(hud["Small_Vortex"].activeSelf);
+        Assert.True(hud["Small Vortex"].activeSelf);
         Countdown.Damagescore = 601;
         PlayerLoop.Step();
         Assert.Equal("EF4", Label(hud["DesplayTextBIG"]));
