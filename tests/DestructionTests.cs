@@ -38,8 +38,8 @@ public class DestructionTests : SceneTest
 
     [Theory]
     [InlineData("ARMEDspawn", "Ground", false, true)]
-    [InlineData("Rooftile", "Ground", false, true)]
-    [InlineData("Rooftile", "File1", false, true)]
+    [InlineData("Rooftile", "Ground File1", false, true)]
+    [InlineData("Rooftile", "File1 Ground", false, true)]
     [InlineData("Trees", "EXPLODE", true, true)]
     [InlineData("FuelStation", "EXPLODE", true, false)]
     [InlineData("DeleteSpawnT", "EXPLODE", true, true)]
@@ -49,8 +49,9 @@ public class DestructionTests : SceneTest
     {
         Walldestroy piece = Piece(kind);
         PlayerLoop.Step();
-        Touch(tag, trigger: trigger);
-        Touch(tag, 0.2f, trigger: trigger);
+        string[] tags = tag.Split(' ');
+        Touch(tags[0], trigger: trigger);
+        Touch(tags[^1], 0.2f, trigger: trigger);
         PlayerLoop.Step();
         Assert.Equal(1, Count("Wall"));
         Assert.Equal(goes, !piece);

@@ -70,7 +70,7 @@ off2 = false;
 if (Rooftile) {
 
 		if (other.gameObject.tag == "Ground") {
-				if (off) {
+				if (off && off2) {
 					Instantiate (Wall [Random.Range (0, Wall.Length)], this.gameObject.transform.position, this.gameObject.transform.rotation);
 
 					off = false;
@@ -79,7 +79,7 @@ if (Rooftile) {
 		}
 
 		if (other.gameObject.tag == "File1") {
-			if (off2) {
+			if (off && off2) {
 				Instantiate (Wall [Random.Range (0, Wall.Length)], this.gameObject.transform.position, this.gameObject.transform.rotation);
 
                 off2 = false;
