@@ -224,11 +224,14 @@ public class WorldTests : SceneTest
     }
 
     [Fact]
-    public void A_fade_runs_over_FadeTime_from_the_first_sea_contact_only()
+    public void A_fade_runs_over_FadeTime_from_the_first_sea_contact_only_on_its_own_piece()
     {
-        GameObject fading = Touch("Fading");
-        fading.AddComponent<Renderer>().material = new Material();
-        fading.AddComponent<FadeOut>().FadeTime = 1;
+        GameObject prefab = Prefab("Fading");
+        Box(prefab, true, 1, body: true);
+        prefab.AddComponent<Renderer>().material = new Material();
+        prefab.AddComponent<FadeOut>().FadeTime = 1;
+        var fading = (GameObject)Object.Instantiate(prefab, Vector3.zero, Quaternion.Euler(0, 0, 0));
+        var falling = (GameObject)Object.Instantiate(prefab, new Vector3(10, 0, 0), Quaternion.Euler(0, 0, 0));
         PlayerLoop.Step();
         Box(Make("Sea", tag: "SeaSurface"), true);
         PlayerLoop.Step(26);
@@ -236,6 +239,7 @@ public class WorldTests : SceneTest
         Box(Make("Sea", 0.2f, tag: "SeaSurface"), true);
         PlayerLoop.Step(30);
         Assert.InRange(fading.GetComponent<Renderer>().material.color.a, 0, 0.03f);
+        Assert.Equal(1, falling.GetComponent<Renderer>().material.color.a);
     }
 
     [Fact]

@@ -28,9 +28,9 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t) => PlayerLoop.destroys.Add((obj, PlayerLoop.time + t));
 
         /// <summary>
-        /// Copies a game object and its children with each component's public fields; references into
-        /// the copied hierarchy point at the copies. The copy is a root, so it is active when its
-        /// original was, wakes at once and starts at the next step.
+        /// Copies a game object and its children with each component's public fields and each renderer's
+        /// material; references into the copied hierarchy point at the copies. The copy is a root, so it is
+        /// active when its original was, wakes at once and starts at the next step.
         /// </summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
@@ -44,6 +44,9 @@ namespace UnityEngine
                 if (pair.Key is Component component && !(component is Transform))
                     foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
                         field.SetValue(pair.Value, Remap(field.GetValue(component), copies));
+            foreach (var pair in copies)
+                if (pair.Key is Renderer renderer)
+                    ((Renderer)pair.Value).shared = renderer.shared;
             PlayerLoop.Wake(copy);
             return copy;
         }

@@ -64,7 +64,29 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public Material material;
+        internal Material shared;
+        bool own;
+
+        /// <summary>
+        /// The first read gives this renderer its own copy, as the engine does, so the renderers that
+        /// shared the material keep theirs; an assigned material is this renderer's own.
+        /// </summary>
+        public Material material
+        {
+            get
+            {
+                if (!own && shared != null)
+                    shared = new Material { name = shared.name, color = shared.color };
+                own = true;
+                return shared;
+            }
+            set
+            {
+                shared = value;
+                own = true;
+            }
+        }
+
         public bool enabled = true;
     }
 
