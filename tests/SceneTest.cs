@@ -5,13 +5,14 @@ using Xunit;
 // The engine stand-in keeps one scene for the process, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>Each test builds its scene on an empty one, with no saved prefs.</summary>
+/// <summary>Each test builds its scene on an empty one, with no saved prefs, at normal speed.</summary>
 public abstract class SceneTest
 {
     protected SceneTest()
     {
         PlayerLoop.Clear();
         PlayerPrefs.DeleteAll();
+        Time.timeScale = 1;
     }
 
     protected static string Label(GameObject shown) => shown.GetComponent<Text>().text;

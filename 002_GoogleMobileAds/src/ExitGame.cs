@@ -11,7 +11,7 @@ public class ExitGame:MonoBehaviour
 
 
 		}
-	void FixedUpdate ()
+	void Update ()
 		{
 
 		// Escape, which is also the Android back button, returns to the MenuTA scene.
