@@ -108,7 +108,10 @@ public class WorldTests : SceneTest
         var tank2 = Make("Tank2").AddComponent<Fanrotate2>();
         var ship = Make("Ship").AddComponent<Fanrotate>();
         var drifting = Make("Drifting").AddComponent<Fanrotate2>();
-        tank.tank = tank2.tank = ship.TitanicBack = drifting.turbine = true;
+        var building = Make("Building").AddComponent<Fanrotate>();
+        var building2 = Make("Building2").AddComponent<Fanrotate2>();
+        tank.tank = tank2.tank = ship.TitanicBack = drifting.turbine = building.Building = building2.Building = true;
+        building.BuildingTurn = building2.BuildingTurn = 90;
         tank.TurnCamL();
         tank2.TurnCamR();
         Assert.Equal(-0.9f, tank.turnspeed);
@@ -120,6 +123,8 @@ public class WorldTests : SceneTest
         Assert.Equal(0.9f, tank.transform.eulerAngles.y, 2);
         Assert.True(ship.transform.position.y > 0 && ship.transform.eulerAngles.z > 0);
         Assert.True(drifting.transform.position.y < 0 && drifting.transform.position.x > 0);
+        Assert.NotEqual(Vector3.zero, building.transform.eulerAngles);
+        Assert.NotEqual(Vector3.zero, building2.transform.eulerAngles);
     }
 
     [Fact]
@@ -177,12 +182,15 @@ public class WorldTests : SceneTest
         Assert.Equal("Ann", Label(placeholder));
     }
 
-    [Fact]
-    public void Escape_loads_MenuTA()
+    [Theory]
+    [InlineData(1f)]
+    [InlineData(0f)]
+    public void Escape_loads_MenuTA_also_in_a_paused_frame(float timeScale)
     {
         Make("Exit").AddComponent<ExitGame>();
         PlayerLoop.Step();
         Assert.Null(PlayerLoop.level);
+        Time.timeScale = timeScale;
         Input.PressKey(KeyCode.Escape);
         PlayerLoop.Step();
         Assert.Equal("MenuTA", PlayerLoop.level);

@@ -29,6 +29,7 @@ public class Fanrotate : MonoBehaviour {
 	bool DirectionSet = true;
 	// Use this for initialization
 	void Start () {
+		randomDirection = new Vector3 (Random.Range (-1f, 1f), Random.Range (-1f, 1f), Random.Range (-1f, 1f));
 		// If both Dele25 and Dele35 are set, the object goes at 25 s, the earlier of the two.
 		if(TornadoDEL){
 		

@@ -15,6 +15,7 @@ public class Fanrotate2 : MonoBehaviour {
 	public float SinkSpeed1 = 0.0001f;
     // Use this for initialization
     void Start () {
+		randomDirection = new Vector3 (Random.Range (-1f, 1f), Random.Range (-1f, 1f), Random.Range (-1f, 1f));
 
 	}
 	
