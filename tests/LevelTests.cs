@@ -39,9 +39,9 @@ public class LevelTests : SceneTest
         Assert.Equal("2 houses", Label(hud["HouseText"]));
         PlayerLoop.Step(63);
         Assert.Equal("EF2: 3", Label(hud["SCORE"]));
-        Assert.Equal(new Color(255, 150, 0, 202), hud["Timer"].GetComponent<Text>().color);
+        Assert.Equal(new Color(1f, 150 / 255f, 0f, 202 / 255f), hud["Timer"].GetComponent<Text>().color);
         PlayerLoop.Step(550);
-        Assert.Equal(new Color(255, 0, 0, 202), hud["Timer"].GetComponent<Text>().color);
+        Assert.Equal(new Color(1f, 0f, 0f, 202 / 255f), hud["Timer"].GetComponent<Text>().color);
     }
 
     [Fact]

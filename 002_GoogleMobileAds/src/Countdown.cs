@@ -211,8 +211,8 @@ public class Countdown : MonoBehaviour
 
                 // The timer turns orange from 30 down to 20 and red from 19 down to 1. In the gap
                 // between 19 and 20, and below 1, the last colour stays.
-                if (timeLeft >= 20 && timeLeft <= 30) { timertext.GetComponent<Text>().color = new Color(255, 150, 0, 202); }
-                if (timeLeft >= 1 && timeLeft <= 19) { timertext.GetComponent<Text>().color = new Color(255, 0, 0, 202); }
+                if (timeLeft >= 20 && timeLeft <= 30) { timertext.GetComponent<Text>().color = new Color(1f, 150 / 255f, 0f, 202 / 255f); }
+                if (timeLeft >= 1 && timeLeft <= 19) { timertext.GetComponent<Text>().color = new Color(1f, 0f, 0f, 202 / 255f); }
 
                 // When the countdown passes zero, the level ends and the player returns to the
                 // menu without unlocking anything.
