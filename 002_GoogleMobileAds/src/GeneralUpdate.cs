@@ -59,8 +59,10 @@ public class GeneralUpdate : MonoBehaviour {
 
 
 		if(name.tag == "SkySpecialforces"){
-            // Minimize waits 6 s and runs on this object, so the 7 s delay lets the hide animation
-            // start before destruction stops it.
+            // Only the first entry plays: Minimize waits 6 s and runs on this object, so a later
+            // entry's hide would be stopped when the zone goes at 7 s.
+            if (Trigger1 == false) { return; }
+            Trigger1 = false;
             Destroy(gameObject, 7f);
         }
 
@@ -73,8 +75,6 @@ public class GeneralUpdate : MonoBehaviour {
 				if (name.tag == "SkySpecialforces") {
 
 
-					// Any later entry within the 7 s restarts the drop-down and queues one more
-					// Minimize.
 					anim.Play ("GenPopDown");
                	
 					string str = "Follow The River General";
@@ -313,7 +313,7 @@ public class GeneralUpdate : MonoBehaviour {
 
 
 	/// <summary>
-	/// Hides the general 6 s after the message appears; each entry queues its own call.
+	/// Hides the general 6 s after the message appears; each zone queues its own call.
 	/// </summary>
 	IEnumerator Minimize()
 	{
